@@ -1,0 +1,8 @@
+using System;
+using System.Windows.Forms;
+
+namespace Library
+{
+    public class InvaildInputException : Exception
+    { }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace Library
+{
+    public class NothingSelectedException : Exception
+    { }
+}

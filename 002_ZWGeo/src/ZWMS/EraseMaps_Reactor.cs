@@ -1,0 +1,73 @@
+using System;
+
+using ZwSoft.ZwCAD.Runtime;
+using ZwSoft.ZwCAD.DatabaseServices;
+using ZwSoft.ZwCAD.ApplicationServices;
+
+namespace ZWMS
+{
+    public class EraseMaps_Reactor
+    {
+        private static Library.ITextProvider texts;
+        private static GIS.Utils.GisImport_Log _log;
+
+        /// <summary>
+        /// This method should be run by application on loading
+        /// maps library (module).
+        /// </summary>
+        /// <param name="txts">texts provider (for maps module) for presenting texts in current ative language</param>
+        public static void Initialize(Library.ITextProvider txts, GIS.Utils.GisImport_Log log)
+        {
+            texts = txts;
+            _log = log;
+            InitEraseMapReactor();
+            Application.DocumentManager.DocumentCreated += OnOpenDocument;
+        }
+
+        /// <summary>
+        /// Handle opening new document
+        /// </summary>
+        private static void OnOpenDocument(object sender, DocumentCollectionEventArgs e)
+        {
+            InitEraseMapReactor();
+        }
+
+        /// <summary>
+        /// This method should be run by application when ZWMS module is terminated
+        /// </summary>
+        public static void Terminate()
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            if (doc == null)
+                return;
+            doc.Database.ObjectErased -= OnObjectErased;
+        }
+
+        /// <summary>
+        /// Attach the erase handler to the active document's database
+        /// </summary>
+        private static void InitEraseMapReactor()
+        {
+            Application.DocumentManager.MdiActiveDocument.Database.ObjectErased += OnObjectErased;
+        }
+
+        /// <summary>
+        /// Handles deleted objects
+        /// </summary>
+        private static void OnObjectErased(object sender, ObjectErasedEventArgs e)
+        {
+            try
+            {
+                DBObject obj = e.DBObject;
+                if (!(obj is RasterImage))
+                    return;
+                ZWMS_Map_Eraser mapEraser = new ZWMS_Map_Eraser(obj, texts, ref _log);
+                ErrorStatus es = mapEraser.Erase();
+            }
+            catch (System.SystemException e1)
+            {
+                _log.Exception(e1);
+            }
+        }
+    }
+}

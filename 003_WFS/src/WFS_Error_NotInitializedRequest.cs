@@ -1,0 +1,8 @@
+using System;
+
+namespace WFS
+{
+    public class WFS_Error_NotInitializedRequest : ArgumentNullException
+    {
+    }
+}
