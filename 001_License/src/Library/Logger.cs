@@ -1,0 +1,7 @@
+namespace Library
+{
+    public abstract class Logger
+    {
+        public abstract void Log(string msg);
+    }
+}
