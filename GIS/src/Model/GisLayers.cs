@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace GIS.Model
+{
+    public class GisLayers : List<GisLayer>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GIS.Model
+{
+    /// <summary>
+    /// Request sent to a GIS server; ToString gives the query
+    /// </summary>
+    public interface IGisRequest
+    {
+    }
+}
