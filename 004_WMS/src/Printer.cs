@@ -1,0 +1,7 @@
+namespace ConstantsAndEnums
+{
+    public abstract class Printer
+    {
+        public abstract void Print(string msg);
+    }
+}
