@@ -1,10 +1,13 @@
 using System;
 using System.IO;
 using System.Reflection;
+using ZwSoft.ZwCAD.Runtime;
+
+[assembly: ExtensionApplication(typeof(ZWGeo.ZWGeoApp))]
 
 namespace ZWGeo
 {
-    public class ZWGeoApp
+    public class ZWGeoApp : IExtensionApplication
     {
         public static string ApplicationName { get { return "ZWGis"; } }
 
@@ -16,19 +19,35 @@ namespace ZWGeo
             {
                 return
                     System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) +
-                    @"\Szansa\" + ApplicationName + "\\" + Version;
+                    @"/Szansa/" + ApplicationName + "/" + Version;
             }
         }
         
-        public static string NamedProjectionsPath { get { return Path() + @"Configuration\Projections.cfg"; } }
+        public static string NamedProjectionsPath { get { return Path() + @"Configuration/Projections.cfg"; } }
 
         public static string PrjFilesPath { get { return Path() + @"Projections"; } }
 
-        public static string LibrariesPath { get { return Path() + @"ZWMaps\"; } }
+        public static string LibrariesPath { get { return Path() + @"ZWMaps/"; } }
+
+        /// <summary>
+        /// Start of the plug-in, called by ZWCAD when it loads ZWGeo.dll
+        /// </summary>
+        public void Initialize()
+        {
+            ZWGeo_Panel_mem.Initialize();
+            ZWMS.ZWMS_Module.Initialize(new ZWGeo_Txt(), new GIS.Utils.GisImport_Log(new ZWLibrary.Logger_Command(), "ZWMS"));
+            ZWGeo_Panel.Initialize();
+        }
+
+        public void Terminate()
+        {
+            ZWMS.ZWMS_Module.Terminate();
+            ZWGeo_Panel_mem.Terminate();
+        }
 
         internal static string Path()
         {
-            return System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
+            return System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "/";
         }
     }
 }

@@ -11,7 +11,6 @@ using ZwSoft.ZwCAD.Internal;
 using System.Windows.Forms;
 using ZwSoft.ZwCAD.Runtime;
 using WMS;
-using ZwSoft.ZwCAD.GraphicsInterface;
 using ZwSoft.ZwCAD;
 
 namespace ZWMS

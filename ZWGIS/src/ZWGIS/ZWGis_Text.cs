@@ -1,0 +1,9 @@
+namespace ZWGIS
+{
+    /// <summary>
+    /// Texts of the GIS commands: the plug-in's language pack
+    /// </summary>
+    public class ZWGis_Text : WMS.WMS_Text
+    {
+    }
+}

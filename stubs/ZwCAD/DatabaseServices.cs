@@ -1,0 +1,283 @@
+// Stand-in for ZWCAD's ZwSoft.ZwCAD.DatabaseServices: a drawing database holding the objects
+// ZWGeo adds, with only the members ZWGeo calls. No undo, no file format.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using ZwSoft.ZwCAD.Colors;
+using ZwSoft.ZwCAD.Geometry;
+
+namespace ZwSoft.ZwCAD.DatabaseServices
+{
+    public enum OpenMode { ForRead, ForWrite, ForNotify }
+
+    public enum DxfCode { ExtendedDataAsciiString = 1000, ExtendedDataRegAppName = 1001 }
+
+    public struct ObjectId
+    {
+        internal readonly DBObject Object;
+
+        internal ObjectId(DBObject obj)
+        {
+            Object = obj;
+        }
+
+        public bool IsNull => Object == null;
+
+        public static ObjectId Null => new ObjectId();
+    }
+
+    public struct TypedValue
+    {
+        public int TypeCode { get; }
+        public object Value { get; }
+
+        public TypedValue(int typeCode, object value)
+        {
+            TypeCode = typeCode;
+            Value = value;
+        }
+    }
+
+    public class ResultBuffer
+    {
+        private readonly TypedValue[] _values;
+
+        public ResultBuffer(params TypedValue[] values)
+        {
+            _values = values;
+        }
+
+        public TypedValue[] AsArray()
+        {
+            return _values;
+        }
+    }
+
+    public class DBObject
+    {
+        public ObjectId ObjectId { get; internal set; }
+        public Database Database { get; internal set; }
+        public bool IsErased { get; private set; }
+        public ResultBuffer XData { get; set; }
+
+        internal void AddTo(Database db)
+        {
+            Database = db;
+            ObjectId = new ObjectId(this);
+        }
+
+        public void Erase()
+        {
+            IsErased = true;
+            Database?.OnErased(this);
+        }
+    }
+
+    public class Entity : DBObject
+    {
+        public string Layer { get; set; } = "0";
+        public Color Color { get; set; }
+    }
+
+    public class DBPoint : Entity
+    {
+        public Point3d Position { get; set; }
+
+        public DBPoint(Point3d position)
+        {
+            Position = position;
+        }
+
+        public override string ToString()
+        {
+            return "Point " + Position;
+        }
+    }
+
+    public class Polyline : Entity
+    {
+        private readonly List<Point2d> _vertices = new List<Point2d>();
+
+        public bool Closed { get; set; }
+
+        public int NumberOfVertices => _vertices.Count;
+
+        public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth)
+        {
+            _vertices.Insert(index, pt);
+        }
+
+        public Point2d GetPoint2dAt(int index)
+        {
+            return _vertices[index];
+        }
+
+        public override string ToString()
+        {
+            return "Polyline " + string.Join(" ", _vertices.Select(v => "(" + v.X + "," + v.Y + ")")) + (Closed ? " closed" : "");
+        }
+    }
+
+    public class RasterImageDef : DBObject
+    {
+        public string SourceFileName { get; set; }
+        public string ActiveFileName => SourceFileName;
+        public bool IsLoaded { get; private set; }
+
+        public void Load()
+        {
+            IsLoaded = true;
+        }
+
+        public void Unload(bool modifyDatabase)
+        {
+            IsLoaded = false;
+        }
+    }
+
+    public class RasterImage : Entity
+    {
+        public ObjectId ImageDefId { get; set; }
+        public CoordinateSystem3d Orientation { get; set; }
+
+        public override string ToString()
+        {
+            return "Image " + (ImageDefId.Object as RasterImageDef)?.SourceFileName + " at " + Orientation.Origin;
+        }
+    }
+
+    public class LayerTableRecord : DBObject
+    {
+        public string Name { get; set; }
+        public Color Color { get; set; }
+    }
+
+    public class LayerTable : DBObject
+    {
+        internal readonly Dictionary<string, LayerTableRecord> Layers = new Dictionary<string, LayerTableRecord>(StringComparer.OrdinalIgnoreCase);
+
+        public bool Has(string name)
+        {
+            return Layers.ContainsKey(name);
+        }
+
+        public ObjectId Add(LayerTableRecord record)
+        {
+            record.AddTo(Database);
+            Layers[record.Name] = record;
+            return record.ObjectId;
+        }
+    }
+
+    /// <summary>the model space: the entities of the drawing</summary>
+    public class BlockTableRecord : DBObject, IEnumerable<ObjectId>
+    {
+        internal readonly List<Entity> Entities = new List<Entity>();
+
+        public ObjectId AppendEntity(Entity entity)
+        {
+            entity.AddTo(Database);
+            Entities.Add(entity);
+            return entity.ObjectId;
+        }
+
+        public IEnumerator<ObjectId> GetEnumerator()
+        {
+            return Entities.Select(e => e.ObjectId).ToList().GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    public class ObjectErasedEventArgs : EventArgs
+    {
+        public DBObject DBObject { get; }
+        public bool Erased { get; }
+
+        public ObjectErasedEventArgs(DBObject dbObject, bool erased)
+        {
+            DBObject = dbObject;
+            Erased = erased;
+        }
+    }
+
+    public delegate void ObjectErasedEventHandler(object sender, ObjectErasedEventArgs e);
+
+    public class Database
+    {
+        private readonly BlockTableRecord _modelSpace = new BlockTableRecord();
+        private readonly LayerTable _layers = new LayerTable();
+
+        public event ObjectErasedEventHandler ObjectErased;
+
+        public Database()
+        {
+            _modelSpace.AddTo(this);
+            _layers.AddTo(this);
+            _layers.Add(new LayerTableRecord { Name = "0" });
+            TransactionManager = new TransactionManager();
+        }
+
+        public TransactionManager TransactionManager { get; }
+        public ObjectId CurrentSpaceId => _modelSpace.ObjectId;
+        public ObjectId LayerTableId => _layers.ObjectId;
+
+        internal void OnErased(DBObject obj)
+        {
+            if (obj is Entity e)
+                _modelSpace.Entities.Remove(e);
+            ObjectErased?.Invoke(this, new ObjectErasedEventArgs(obj, true));
+        }
+    }
+
+    public class TransactionManager
+    {
+        public Transaction StartTransaction()
+        {
+            return new Transaction();
+        }
+    }
+
+    public class Transaction : IDisposable
+    {
+        public DBObject GetObject(ObjectId id, OpenMode mode)
+        {
+            if (id.IsNull)
+                throw new ArgumentNullException(nameof(id));
+            return id.Object;
+        }
+
+        public void AddNewlyCreatedDBObject(DBObject obj, bool add)
+        {
+            if (obj.ObjectId.IsNull)
+                obj.AddTo(ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database);
+        }
+
+        public void Commit()
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
+
+namespace ZwSoft.ZwCAD.Colors
+{
+    public class Color
+    {
+        public byte Red { get; private set; }
+        public byte Green { get; private set; }
+        public byte Blue { get; private set; }
+
+        public static Color FromRgb(byte red, byte green, byte blue)
+        {
+            return new Color { Red = red, Green = green, Blue = blue };
+        }
+    }
+}
