@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ZwSoft.ZwCAD;
+using ZwSoft.ZwCAD.DatabaseServices;
 
 namespace ZWGeo.Tests
 {
@@ -22,17 +24,17 @@ namespace ZWGeo.Tests
         }
 
         /// <summary>
-        /// Runs act, pressing the button of the first message box it shows
+        /// Runs act, calling step with each modal dialog it shows until step says it is done with it
         /// </summary>
-        public static void Answer(string button, Action act)
+        public static void OnDialog(Func<Form, bool> step, Action act)
         {
+            var done = new HashSet<Form>();
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    foreach (Button b in f.Controls.OfType<Button>())
-                        if (f.Modal && b.Text.Replace("&", "") == button)
-                            b.PerformClick();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !done.Contains(f)).ToList())
+                    if (step(f))
+                        done.Add(f);
             };
             timer.Start();
             try
@@ -43,6 +45,28 @@ namespace ZWGeo.Tests
             {
                 timer.Stop();
             }
+        }
+
+        /// <summary>
+        /// Runs act, pressing the button of the message box it shows
+        /// </summary>
+        public static void Answer(string button, Action act)
+        {
+            OnDialog(f =>
+            {
+                f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+                return true;
+            }, act);
+        }
+
+        /// <summary>
+        /// Entities of the active drawing's model space
+        /// </summary>
+        public static List<Entity> Entities()
+        {
+            Database db = ZwSoft.ZwCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+                return ((BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForRead)).Select(id => (Entity)tr.GetObject(id, OpenMode.ForRead)).ToList();
         }
     }
 }

@@ -11,17 +11,13 @@ using ZwSoft.ZwCAD.ApplicationServices;
 using GIS;
 using GIS.Dialog;
 using GIS.Utils;
-using GIS.Shp;
-using zwFields;
 
 using ZwSoft.ZwCAD.Runtime;
 using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
 
 using ZW_CRS;
-using ZW_DotSpatial;
 
-using CRC;
 
 using Rectangle3d = ZwSoft.ZwCAD.Geometry.Extents3d;
 using ZWGeo;
@@ -36,9 +32,9 @@ namespace ZWGeo
             get
             {
                 return new WFS.WFSServers(
-                    ZWGeoApp.Path() + @"Configuration\WFSServers.cfg",
-                    ZWGeoApp.Path() + @"Configuration\Configurations.cfg",
-                    ZWGeoApp.Path() + @"Configuration\");
+                    ZWGeoApp.Path() + @"Configuration/WFSServers.cfg",
+                    ZWGeoApp.Path() + @"Configuration/Configurations.cfg",
+                    ZWGeoApp.Path() + @"Configuration/");
             }
         }
         private const string commandName = "WFS_Import";
@@ -75,7 +71,7 @@ namespace ZWGeo
                     ActiveCRS.CRS,
                     new GisImport_Log(newLog(), commandName),
                     mem,
-                    ZWGeoApp.AppData + @"\Maps\",
+                    ZWGeoApp.AppData + @"/Maps/",
                     wfsDrawer,
                     isPremium);
 
@@ -88,7 +84,7 @@ namespace ZWGeo
         {
             get
             {
-                return ZWGeoApp.AppData + @"\WFSImport.log";
+                return ZWGeoApp.AppData + @"/WFSImport.log";
             }
         }
 

@@ -35,6 +35,7 @@ namespace ZWGeo
         public void Initialize()
         {
             ZWGeo_Panel_mem.Initialize();
+            Import_cmd.drawerType = typeof(ZWGIS.GML_Drawer);
             ZWMS.ZWMS_Module.Initialize(new ZWGeo_Txt(), new GIS.Utils.GisImport_Log(new ZWLibrary.Logger_Command(), "ZWMS"));
             ZWGeo_Panel.Initialize();
         }

@@ -54,17 +54,17 @@ namespace GIS.Dialog
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
             serverLabel = new Label { Location = new System.Drawing.Point(12, 12), AutoSize = true };
-            gisServers = new Gis_ServersBox { Location = new System.Drawing.Point(12, 30), Width = 620 };
+            gisServers = new Gis_ServersBox { Location = new System.Drawing.Point(12, 30), Width = 560 };
             layersLabel = new Label { Location = new System.Drawing.Point(12, 62), AutoSize = true };
-            datas = new CheckedDataList { Location = new System.Drawing.Point(12, 80), Size = new System.Drawing.Size(620, 200) };
+            datas = new CheckedDataList { Location = new System.Drawing.Point(12, 80), Size = new System.Drawing.Size(560, 200) };
             crsLabel = new Label { Location = new System.Drawing.Point(12, 292), AutoSize = true };
-            crc = new Gis_CRSBox { Location = new System.Drawing.Point(12, 310), Width = 620 };
+            crc = new Gis_CRSBox { Location = new System.Drawing.Point(12, 310), Width = 560 };
             rangeLabel = new Label { Location = new System.Drawing.Point(12, 342), AutoSize = true };
             range = new TextBox[4];
             for (int i = 0; i < 4; i++)
-                range[i] = new TextBox { Location = new System.Drawing.Point(12 + i * 125, 360), Width = 115 };
-            inverted = new CheckBox { Location = new System.Drawing.Point(512, 360), AutoSize = true };
-            progress = new ProgressBar { Location = new System.Drawing.Point(12, 395), Width = 620 };
+                range[i] = new TextBox { Location = new System.Drawing.Point(12 + i * 112, 360), Width = 100 };
+            inverted = new CheckBox { Location = new System.Drawing.Point(460, 360), AutoSize = true };
+            progress = new ProgressBar { Location = new System.Drawing.Point(12, 395), Width = 560 };
             Cancel = new Button { Anchor = AnchorStyles.Bottom | AnchorStyles.Right, Size = new System.Drawing.Size(113, 23) };
             Controls.AddRange(new Control[] { serverLabel, gisServers, layersLabel, datas, crsLabel, crc, rangeLabel, inverted, progress, Cancel });
             Controls.AddRange(range);
@@ -78,7 +78,7 @@ namespace GIS.Dialog
             rangeLabel.Text = _txts.get("IDS_Gis_Range");
             inverted.Text = _txts.get("IDS_Gis_Inverted");
             Cancel.Text = _txts.get("IDS_Button_Cancel");
-            Cancel.Location = new System.Drawing.Point(ClientSize.Width - 125, FooterY);
+            Cancel.Location = new System.Drawing.Point(ClientSize.Width - 140, FooterY);
             gisServers.SelectedIndexChanged += OnServerChanged;
             crc.SelectedIndexChanged += (s, e) => ShowRange(DataRange());
             Cancel.Click += (s, e) => { if (cts != null) canceled?.Invoke(e); };

@@ -1,0 +1,81 @@
+using System.Linq;
+using System.Windows.Forms;
+using DotSpatial.Projections;
+using GIS.Dialog;
+using Library.Dialog;
+using Xunit;
+using ZwSoft.ZwCAD;
+using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
+using ZwSoft.ZwCAD.DatabaseServices;
+using ZW_CRS;
+using ZWGIS.WFS;
+
+namespace ZWGeo.Tests
+{
+    [Collection("host")]
+    public class ImportTests
+    {
+        public ImportTests()
+        {
+            Plugin.Start();
+            Application.DocumentManager.Add("Import");
+            ActiveCRS.CRS = ProjectionInfo.FromEpsgCode(4326);
+        }
+
+        private static void ChooseServer(Form form)
+        {
+            form.Controls.OfType<Gis_ServersBox>().Single().SelectedIndex = 0;
+        }
+
+        private static void Click(Form form, string button)
+        {
+            form.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+        }
+
+        private static string Vertices(Polyline pl)
+        {
+            return string.Join(" ", Enumerable.Range(0, pl.NumberOfVertices).Select(i => pl.GetPoint2dAt(i)).Select(p => p.X.ToString("0.0#") + "," + p.Y.ToString("0.0#")));
+        }
+
+        [Fact]
+        public void WFSImport_DrawsEachChosenFeatureOnceOnItsLayer()
+        {
+            Plugin.OnDialog(f =>
+            {
+                ChooseServer(f);
+                var layers = f.Controls.OfType<CheckedDataList>().Single();
+                layers.SetItemChecked(0, true);
+                layers.SetItemChecked(1, true);
+                f.Controls.OfType<CheckBox>().Single().Checked = true;
+                Click(f, "Insert");
+                return true;
+            }, () => Host.Run("WFS_Import"));
+
+            var drawn = Plugin.Entities().Cast<Polyline>().ToList();
+            Assert.Equal(new[] { "19.0,51.8 19.5,51.9 20.0,51.8", "19.1,51.0 19.1,51.9", "19.6,51.2 19.8,51.2", "19.8,51.2 19.8,51.4" },
+                drawn.Where(p => p.Layer == "roads" && !p.Closed).Select(Vertices).OrderBy(v => v));
+            Assert.Equal(new[] { "19.2,51.1 19.4,51.1 19.4,51.3 19.2,51.3", "19.5,51.5 19.9,51.5 19.7,51.7" },
+                drawn.Where(p => p.Layer == "parcels" && p.Closed).Select(Vertices).OrderBy(v => v));
+            Assert.Equal(6, drawn.Count);
+        }
+
+        [Fact]
+        public void WFSImport_WithNoLayerChosen_DrawsNothing()
+        {
+            bool inserted = false;
+            Plugin.OnDialog(f =>
+            {
+                if (inserted)
+                {
+                    f.Close();
+                    return true;
+                }
+                ChooseServer(f);
+                Click(f, "Insert");
+                inserted = true;
+                return false;
+            }, () => Host.Run("WFS_Import"));
+            Assert.Empty(Plugin.Entities());
+        }
+    }
+}
