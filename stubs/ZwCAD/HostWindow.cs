@@ -35,10 +35,13 @@ namespace ZwSoft.ZwCAD
                 commandLine.Clear();
                 Host.Run(cmd);
             };
-            entities.KeyDown += (s, e) =>
+            KeyPreview = true;
+            KeyDown += (s, e) =>
             {
-                if (e.KeyCode == Keys.Delete && entities.SelectedIndex >= 0)
-                    ids[entities.SelectedIndex].Object.Erase();
+                if (e.KeyCode != Keys.Delete || entities.SelectedIndex < 0 || commandLine.Focused)
+                    return;
+                ids[entities.SelectedIndex].Object.Erase();
+                ShowEntities();
             };
             FormClosed += (s, e) => Host.Terminate();
         }

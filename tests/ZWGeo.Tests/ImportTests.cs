@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DotSpatial.Projections;
@@ -9,6 +11,7 @@ using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZW_CRS;
 using ZWGIS.WFS;
+using ZWMS;
 
 namespace ZWGeo.Tests
 {
@@ -60,7 +63,30 @@ namespace ZWGeo.Tests
         }
 
         [Fact]
-        public void WFSImport_WithNoLayerChosen_DrawsNothing()
+        public void WMSImport_InsertsAMarkedMapOfTheChosenSize()
+        {
+            Plugin.OnDialog(f =>
+            {
+                ChooseServer(f);
+                f.Controls.OfType<CheckedDataList>().Single().SetItemChecked(2, true);
+                Click(f, "Insert");
+                return true;
+            }, () => Host.Run("WMS_Import"));
+
+            var img = Assert.IsType<RasterImage>(Assert.Single(Plugin.Entities()));
+            Assert.True(ZWMS_Map_Marker.IsMarked(img));
+            string file;
+            using (Transaction tr = img.Database.TransactionManager.StartTransaction())
+                file = ((RasterImageDef)tr.GetObject(img.ImageDefId, OpenMode.ForRead)).SourceFileName;
+            Assert.StartsWith(ZWGeoApp.AppData + "/Maps/", file);
+            using (var image = new Bitmap(file))
+                Assert.Equal(512, Math.Max(image.Width, image.Height));
+        }
+
+        [Theory]
+        [InlineData("WFS_Import")]
+        [InlineData("WMS_Import")]
+        public void Import_WithNoLayerChosen_AddsNothing(string command)
         {
             bool inserted = false;
             Plugin.OnDialog(f =>
@@ -74,7 +100,7 @@ namespace ZWGeo.Tests
                 Click(f, "Insert");
                 inserted = true;
                 return false;
-            }, () => Host.Run("WFS_Import"));
+            }, () => Host.Run(command));
             Assert.Empty(Plugin.Entities());
         }
     }

@@ -43,16 +43,16 @@ namespace ZWGeo
             get
             {
                 return new WMS.WMSServers(
-                    ZWGeoApp.Path() + @"Configuration\WMSServers.cfg",
-                    ZWGeoApp.Path() + @"Configuration\Configurations.cfg",
-                    ZWGeoApp.Path() + @"Configuration\");
+                    ZWGeoApp.Path() + @"Configuration/WMSServers.cfg",
+                    ZWGeoApp.Path() + @"Configuration/Configurations.cfg",
+                    ZWGeoApp.Path() + @"Configuration/");
             }
         }
 
         private string mapsPath
         {
             get {
-                return ZWGeoApp.AppData + @"\Maps\";
+                return ZWGeoApp.AppData + @"/Maps/";
             }
         }
 
@@ -66,7 +66,7 @@ namespace ZWGeo
             ErrorStatus es = base.Init();
             if (es != ErrorStatus.OK)
                 return es;
-            Projections projs = GIS.CRC.NamedProjections.Read(ZWGeoApp.Path()+@"Configuration\Projections.cfg");
+            Projections projs = GIS.CRC.NamedProjections.Read(ZWGeoApp.Path()+@"Configuration/Projections.cfg");
             ZWGIS.WMS.ZWWMS_Import_Form form =
                 new ZWGIS.WMS.ZWWMS_Import_Form(
                     new WMS_Text(),

@@ -3,7 +3,7 @@ namespace ZWGIS
     /// <summary>
     /// Texts of the GIS commands: the plug-in's language pack
     /// </summary>
-    public class ZWGis_Text : WMS.WMS_Text
+    public class ZWGis_Text : global::WMS.WMS_Text
     {
     }
 }
