@@ -78,6 +78,56 @@ namespace ZwSoft.ZwCAD.DatabaseServices
     {
         public string Layer { get; set; } = "0";
         public Color Color { get; set; }
+        public virtual Extents3d GeometricExtents => new Extents3d();
+    }
+
+    public class DBText : Entity
+    {
+        public string TextString { get; set; }
+        public Point3d Position { get; set; }
+        public double Height { get; set; }
+
+        public override string ToString()
+        {
+            return "Text \"" + TextString + "\" at " + Position;
+        }
+    }
+
+    public enum HatchPatternType { UserDefined, PreDefined, CustomDefined }
+
+    public enum HatchLoopTypes { Default = 0, External = 1, Outermost = 16 }
+
+    public class ObjectIdCollection : List<ObjectId>
+    {
+    }
+
+    public class Hatch : Entity
+    {
+        private readonly List<ObjectId> _loops = new List<ObjectId>();
+
+        public string PatternName { get; private set; }
+        public int NumberOfLoops => _loops.Count;
+
+        public void SetHatchPattern(HatchPatternType type, string name)
+        {
+            PatternName = name;
+        }
+
+        public void AppendLoop(HatchLoopTypes type, ObjectIdCollection ids)
+        {
+            _loops.AddRange(ids);
+        }
+
+        public void EvaluateHatch(bool underEstimateNumLines)
+        {
+        }
+
+        public override Extents3d GeometricExtents => _loops.Select(id => ((Entity)id.Object).GeometricExtents).First();
+
+        public override string ToString()
+        {
+            return "Hatch " + PatternName + " of " + string.Join(" ", _loops.Select(id => id.Object));
+        }
     }
 
     public class DBPoint : Entity
@@ -88,6 +138,8 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         {
             Position = position;
         }
+
+        public override Extents3d GeometricExtents => new Extents3d(Position, Position);
 
         public override string ToString()
         {
@@ -112,6 +164,9 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         {
             return _vertices[index];
         }
+
+        public override Extents3d GeometricExtents => new Extents3d(
+            new Point3d(_vertices.Min(v => v.X), _vertices.Min(v => v.Y), 0), new Point3d(_vertices.Max(v => v.X), _vertices.Max(v => v.Y), 0));
 
         public override string ToString()
         {

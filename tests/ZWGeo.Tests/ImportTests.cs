@@ -1,16 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DotSpatial.Projections;
 using GIS.Dialog;
+using GIS.Shp;
+using GIS.ViewModel;
 using Library.Dialog;
+using NetTopologySuite.Features;
+using NetTopologySuite.Geometries;
 using Xunit;
 using ZwSoft.ZwCAD;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZW_CRS;
-using ZWGIS.WFS;
 using ZWMS;
 
 namespace ZWGeo.Tests
@@ -102,6 +106,71 @@ namespace ZWGeo.Tests
                 return false;
             }, () => Host.Run(command));
             Assert.Empty(Plugin.Entities());
+        }
+
+        private static string WriteShapefile(string name, params Geometry[] shapes)
+        {
+            string path = MapServer.NewDir() + name + ".shp";
+            NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(shapes.Select((g, i) =>
+                (IFeature)new Feature(g, new AttributesTable { { "kind", i % 2 == 0 ? "field" : "forest" } })), path);
+            return path;
+        }
+
+        private static void GisImport(SHP_Import_options options)
+        {
+            Plugin.OnDialog(f =>
+            {
+                ((SHP_Import_dlg)f).Options = options;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            }, () => Host.Run("Gis_Import"));
+        }
+
+        [Fact]
+        public void GisImport_DrawsShapesOnFieldLayersWithLabelsAndHatchesForPolygons()
+        {
+            var gf = new GeometryFactory();
+            Polygon square(double x) => gf.CreatePolygon(new[] { new Coordinate(x, 0), new Coordinate(x, 10), new Coordinate(x + 10, 10), new Coordinate(x + 10, 0), new Coordinate(x, 0) });
+            GisImport(new SHP_Import_options
+            {
+                SelectedPath = WriteShapefile("polygons", square(0), square(20), square(40)),
+                LayerOptions = { Mode = SHP_Import_LayerOptions.LayeringMode.ByField, Layer = "kind", RandomColors = true },
+                DrawLabels = true,
+                Labeling = "kind",
+                FillByHatches = true
+            });
+            var drawn = Plugin.Entities();
+            var shapes = drawn.OfType<Polyline>().ToList();
+            Assert.Equal(new[] { "field", "forest", "field" }, shapes.Select(s => s.Layer));
+            Assert.All(shapes, s => Assert.True(s.Closed && s.NumberOfVertices == 4));
+            var labels = drawn.OfType<DBText>().ToList();
+            Assert.Equal(new[] { "field", "forest", "field" }, labels.Select(t => t.TextString));
+            Assert.Equal(new[] { 5.0, 25.0, 45.0 }, labels.Select(t => t.Position.X));
+            Assert.Equal(new[] { "field", "forest", "field" }, drawn.OfType<Hatch>().Select(h => h.Layer));
+            Assert.Equal(1, Application.GetSystemVariable("CMDECHO"));
+
+            Application.DocumentManager.Add("Lines");
+            GisImport(new SHP_Import_options
+            {
+                SelectedPath = WriteShapefile("lines", gf.CreateLineString(new[] { new Coordinate(0, 0), new Coordinate(5, 5) }),
+                    gf.CreateLineString(new[] { new Coordinate(1, 1), new Coordinate(2, 3), new Coordinate(4, 1) })),
+                LayerOptions = { Layer = "roads" },
+                FillByHatches = true
+            });
+            drawn = Plugin.Entities();
+            Assert.Equal(new[] { 2, 3 }, drawn.Cast<Polyline>().Select(p => p.NumberOfVertices));
+            Assert.All(drawn, e => Assert.Equal("roads", e.Layer));
+        }
+
+        [Fact]
+        public void GisImport_OfAMissingFile_IsRefusedThroughTheLog()
+        {
+            var messages = new List<string>();
+            Host.Message += messages.Add;
+            GisImport(new SHP_Import_options { SelectedPath = "/no/such/map.shp" });
+            Host.Message -= messages.Add;
+            Assert.Empty(Plugin.Entities());
+            Assert.Contains(messages, m => m.Contains("file not found: /no/such/map.shp"));
         }
     }
 }

@@ -16,7 +16,6 @@ using ZwSoft.ZwCAD.Runtime;
 using ZwSoft.ZwCAD.Geometry;
 
 using ZW_CRS;
-using CRC;
 
 namespace ZWGeo
 {

@@ -1,0 +1,29 @@
+using System.Data;
+using ZwSoft.ZwCAD.DatabaseServices;
+
+namespace ZWGIS
+{
+    /// <summary>
+    /// Fills each closed shape with a hatch of the pattern
+    /// </summary>
+    public class SHP_Importer_FillDecorator : ZWGisDecorator
+    {
+        private string _pattern;
+
+        public SHP_Importer_FillDecorator(string pattern)
+        {
+            _pattern = pattern;
+        }
+
+        public override void Decorate(Transaction tr, Entity entity, DataRow attributes)
+        {
+            if (!(entity is Polyline pl) || !pl.Closed)
+                return;
+            Hatch hatch = new Hatch();
+            append(tr, entity, hatch);
+            hatch.SetHatchPattern(HatchPatternType.PreDefined, _pattern);
+            hatch.AppendLoop(HatchLoopTypes.Outermost, new ObjectIdCollection { entity.ObjectId });
+            hatch.EvaluateHatch(true);
+        }
+    }
+}
