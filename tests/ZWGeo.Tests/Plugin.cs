@@ -30,10 +30,13 @@ namespace ZWGeo.Tests
         {
             var done = new HashSet<Form>();
             var timer = new Timer { Interval = 200 };
+            int ticks = 0;
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !done.Contains(f)).ToList())
-                    if (step(f))
+                    if (++ticks > 300)
+                        f.Close(); // a dialog still open after a minute: the test fails instead of hanging
+                    else if (step(f))
                         done.Add(f);
             };
             timer.Start();
