@@ -6,17 +6,16 @@ using System.Threading;
 using System.Windows.Forms;
 using DotSpatial.Projections;
 using GIS;
-using GIS.CRC;
 using GIS.Dialog;
 using GIS.Model;
 using GIS.Utils;
 using global::WMS;
 using Library;
+using WFS;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Geometry;
 using ZWMS;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
-using Point = NetTopologySuite.Geometries.Point;
 
 namespace ZWGIS.WMS
 {
@@ -64,13 +63,9 @@ namespace ZWGIS.WMS
 
         protected override BBox DataRange()
         {
-            if (wms_model.Capabilities == null || CRC == null)
+            if (wms_model.Capabilities == null)
                 return null;
-            BBox area = wms_model.Capabilities.Area;
-            ProjectionInfo wgs84 = ProjectionInfo.FromEpsgCode(4326);
-            Point min = PointConverter.Convert(new Point(area.Min.X, area.Min.Y), wgs84, CRC);
-            Point max = PointConverter.Convert(new Point(area.Max.X, area.Max.Y), wgs84, CRC);
-            return new BBox(new Library.Point(min.X, min.Y, 0), new Library.Point(max.X, max.Y, 0));
+            return WFS_Import_Model.Transform(wms_model.Capabilities.Area, ProjectionInfo.FromEpsgCode(4326), CRC)?.BBox;
         }
 
         protected override void DisableDrawButtons()
@@ -99,7 +94,6 @@ namespace ZWGIS.WMS
             }
             string path = _mapsPath + Path.GetRandomFileName() + "." + request.ImageExtension();
             WMSPrinter._printer?.Print(request.ToString());
-            log.Downloading(request.ToString());
             try
             {
                 using (var client = new HttpClientDownloadWithProgress(request.URI().ToString(), path, CancellationToken.None))
