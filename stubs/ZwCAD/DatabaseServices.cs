@@ -23,8 +23,6 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         }
 
         public bool IsNull => Object == null;
-
-        public static ObjectId Null => new ObjectId();
     }
 
     public struct TypedValue
@@ -106,7 +104,6 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         private readonly List<ObjectId> _loops = new List<ObjectId>();
 
         public string PatternName { get; private set; }
-        public int NumberOfLoops => _loops.Count;
 
         public void SetHatchPattern(HatchPatternType type, string name)
         {
@@ -178,16 +175,14 @@ namespace ZwSoft.ZwCAD.DatabaseServices
     {
         public string SourceFileName { get; set; }
         public string ActiveFileName => SourceFileName;
-        public bool IsLoaded { get; private set; }
 
+        /// <summary>the stand-in draws no images</summary>
         public void Load()
         {
-            IsLoaded = true;
         }
 
         public void Unload(bool modifyDatabase)
         {
-            IsLoaded = false;
         }
     }
 
