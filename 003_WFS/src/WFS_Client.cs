@@ -103,7 +103,7 @@ namespace WFS
                 int featuresInBatch = 0;
                 foreach (var member in batchDoc.Descendants(wfsNs + "member"))
                 {
-                    featuresInBatch++;
+                    if (member.Element(wfsNs + "FeatureCollection") == null) featuresInBatch++;
                 }
 
                 // If this batch returned fewer features than requested, we've reached the end
@@ -134,12 +134,12 @@ namespace WFS
         {
             XNamespace wfs = "http://www.opengis.net/wfs/2.0";
             var mergedDoc = XDocument.Load(batchFiles[0]);
-            var allMembers = new List<XElement>(mergedDoc.Descendants(wfs + "member"));
+            var allMembers = new List<XElement>(mergedDoc.Root.Elements(wfs + "member"));
 
             for (int i = 1; i < batchFiles.Count; i++)
             {
                 var batchDoc = XDocument.Load(batchFiles[i]);
-                allMembers.AddRange(batchDoc.Descendants(wfs + "member"));
+                allMembers.AddRange(batchDoc.Root.Elements(wfs + "member"));
             }
 
             // Remove existing members from the merged doc and add all of them

@@ -66,6 +66,7 @@ namespace WFS
         private void InitTxts()
         {
             Insert.Text = _txts.get("IDS_Button_Insert");
+            Text = _txts.get("IDS_WFS_Header");
         }
 
         protected virtual async void Insert_btn_Click(object sender, EventArgs e)
@@ -73,6 +74,7 @@ namespace WFS
             Import();
             if (!_importReady) return;
             await started?.Invoke(e);
+            cts = null;
         }
 
         private string Typenames => Typename;

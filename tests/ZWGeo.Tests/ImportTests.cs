@@ -47,8 +47,10 @@ namespace ZWGeo.Tests
         [Fact]
         public void WFSImport_DrawsEachChosenFeatureOnceOnItsLayer()
         {
+            string title = null;
             Plugin.OnDialog(f =>
             {
+                title = f.Text;
                 ChooseServer(f);
                 var layers = f.Controls.OfType<CheckedDataList>().Single();
                 layers.SetItemChecked(0, true);
@@ -64,6 +66,7 @@ namespace ZWGeo.Tests
             Assert.Equal(new[] { "19.2,51.1 19.4,51.1 19.4,51.3 19.2,51.3", "19.5,51.5 19.9,51.5 19.7,51.7" },
                 drawn.Where(p => p.Layer == "parcels" && p.Closed).Select(Vertices).OrderBy(v => v));
             Assert.Equal(6, drawn.Count);
+            Assert.Equal("WFS_Import", title);
         }
 
         [Fact]
@@ -90,14 +93,16 @@ namespace ZWGeo.Tests
         [Theory]
         [InlineData("WFS_Import")]
         [InlineData("WMS_Import")]
-        public void Import_WithNoLayerChosen_AddsNothing(string command)
+        public void Import_WithNoLayerChosen_AddsNothingAndCancelCloses(string command)
         {
             bool inserted = false;
+            DialogResult result = DialogResult.None;
             Plugin.OnDialog(f =>
             {
                 if (inserted)
                 {
-                    f.Close();
+                    Click(f, "Cancel");
+                    result = f.DialogResult;
                     return true;
                 }
                 ChooseServer(f);
@@ -105,6 +110,7 @@ namespace ZWGeo.Tests
                 inserted = true;
                 return false;
             }, () => Host.Run(command));
+            Assert.Equal(DialogResult.Cancel, result);
             Assert.Empty(Plugin.Entities());
         }
 

@@ -38,6 +38,11 @@ namespace ZWGeo.Tests
             Assert.Single(Directory.GetFiles(dir, "server*.xml"));
         }
 
+        private static IEnumerable<XElement> Features(string path)
+        {
+            return XDocument.Load(path).Descendants(wfs + "member").SelectMany(m => m.Elements()).Where(f => f.Name != wfs + "FeatureCollection");
+        }
+
         [Fact]
         public void Features_AreDownloadedPageByPageAndMerged()
         {
@@ -47,20 +52,22 @@ namespace ZWGeo.Tests
             {
                 CRC = ProjectionInfo.FromEpsgCode(4326),
                 Area = new WFS_Area(new Point(50, 18), new Point(53, 21), ProjectionInfo.FromEpsgCode(4326)),
-                Typenames = "ms:points",
-                Typename = "ms:points"
+                Typenames = "ms:roads,ms:points",
+                Typename = "ms:roads,ms:points"
             };
             var client = new WFS_Client(dir + "points.xml", MapServer.Address, request, ref log);
             var pages = new List<int>();
-            client.BatchDownloaded += p => pages.Add(XDocument.Load(p).Descendants(wfs + "member").Count());
+            client.BatchDownloaded += p => pages.Add(Features(p).Count());
             bool completed = false;
             client.DownloadCompleted += () => completed = true;
             client.Evaluate();
 
-            Assert.Equal(new[] { 1000, 500 }, pages);
+            // several layers come in nested collections: each feature once, none skipped between pages
+            Assert.Equal(new[] { 1000, 503 }, pages);
             Assert.True(completed);
-            var ids = XDocument.Load(dir + "points.xml").Descendants(wfs + "member").Select(m => m.Elements().First().Attributes().First().Value).ToList();
-            Assert.Equal(1500, ids.Distinct().Count());
+            var ids = Features(dir + "points.xml").Select(f => f.Attributes().First().Value).ToList();
+            Assert.Equal(1503, ids.Count);
+            Assert.Equal(1503, ids.Distinct().Count());
             Assert.Empty(Directory.GetFiles(dir, "*.batch_*"));
 
             var fixedClient = new WFS_Client(dir + "roads.xml", MapServer.Address,

@@ -81,7 +81,7 @@ namespace GIS.Dialog
             Cancel.Location = new System.Drawing.Point(ClientSize.Width - 140, FooterY);
             gisServers.SelectedIndexChanged += OnServerChanged;
             crc.SelectedIndexChanged += (s, e) => ShowRange(DataRange());
-            Cancel.Click += (s, e) => { if (cts != null) canceled?.Invoke(e); };
+            Cancel.Click += (s, e) => { if (cts != null) canceled?.Invoke(e); else DialogResult = DialogResult.Cancel; };
             progressChanged += e => BeginInvoke((Action)(() => progress.Value = (progress.Value + 1) % progress.Maximum));
             downloaded += e => BeginInvoke((Action)(() => progress.Value = 0));
             downloadCanceled += e => BeginInvoke((Action)(() => progress.Value = 0));

@@ -23,9 +23,9 @@ namespace ZWGIS
             {
                 var space = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
                 var layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForWrite);
-                // features of several types come in nested collections, which the merged file repeats
+                // features of several types come in nested collections
                 var features = XDocument.Load(gmlPath).Descendants(wfs + "member").SelectMany(m => m.Elements())
-                    .Where(f => f.Name != wfs + "FeatureCollection").GroupBy(f => (string)f.Attribute(gml + "id")).Select(g => g.First());
+                    .Where(f => f.Name != wfs + "FeatureCollection");
                 foreach (XElement feature in features)
                 {
                     string layer = feature.Name.LocalName;
