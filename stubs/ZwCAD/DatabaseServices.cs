@@ -101,7 +101,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
 
     public class Hatch : Entity
     {
-        private readonly List<ObjectId> _loops = new List<ObjectId>();
+        private readonly List<ObjectIdCollection> _loops = new List<ObjectIdCollection>();
 
         public string PatternName { get; private set; }
 
@@ -112,18 +112,20 @@ namespace ZwSoft.ZwCAD.DatabaseServices
 
         public void AppendLoop(HatchLoopTypes type, ObjectIdCollection ids)
         {
-            _loops.AddRange(ids);
+            _loops.Add(ids);
         }
+
+        public int NumberOfLoops => _loops.Count;
 
         public void EvaluateHatch(bool underEstimateNumLines)
         {
         }
 
-        public override Extents3d GeometricExtents => _loops.Select(id => ((Entity)id.Object).GeometricExtents).First();
+        public override Extents3d GeometricExtents => _loops.SelectMany(ids => ids).Select(id => ((Entity)id.Object).GeometricExtents).First();
 
         public override string ToString()
         {
-            return "Hatch " + PatternName + " of " + string.Join(" ", _loops.Select(id => id.Object));
+            return "Hatch " + PatternName + " of " + string.Join(" ", _loops.SelectMany(ids => ids).Select(id => id.Object));
         }
     }
 

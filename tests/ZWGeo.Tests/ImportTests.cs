@@ -136,23 +136,30 @@ namespace ZWGeo.Tests
         public void GisImport_DrawsShapesOnFieldLayersWithLabelsAndHatchesForPolygons()
         {
             var gf = new GeometryFactory();
-            Polygon square(double x) => gf.CreatePolygon(new[] { new Coordinate(x, 0), new Coordinate(x, 10), new Coordinate(x + 10, 10), new Coordinate(x + 10, 0), new Coordinate(x, 0) });
+            LinearRing ring(double x, double y, double size) => gf.CreateLinearRing(new[] { new Coordinate(x, y), new Coordinate(x, y + size), new Coordinate(x + size, y + size), new Coordinate(x + size, y), new Coordinate(x, y) });
+            Polygon square(double x) => gf.CreatePolygon(ring(x, 0, 10));
+            var messages = new List<string>();
+            Host.Message += messages.Add;
             GisImport(new SHP_Import_options
             {
-                SelectedPath = WriteShapefile("polygons", square(0), square(20), square(40)),
+                SelectedPath = WriteShapefile("polygons", square(0), gf.CreatePolygon(ring(20, 0, 10), new[] { ring(23, 3, 4) }), square(40)),
                 LayerOptions = { Mode = SHP_Import_LayerOptions.LayeringMode.ByField, Layer = "kind", RandomColors = true },
                 DrawLabels = true,
                 Labeling = "kind",
                 FillByHatches = true
             });
+            Host.Message -= messages.Add;
+            Assert.Contains(messages, m => m.StartsWith("Gis_Import: 3 shapes drawn"));
             var drawn = Plugin.Entities();
             var shapes = drawn.OfType<Polyline>().ToList();
-            Assert.Equal(new[] { "field", "forest", "field" }, shapes.Select(s => s.Layer));
+            // the hole: a closed polyline on its shell's layer, left out of the labels and the hatch
+            Assert.Equal(new[] { "field", "forest", "forest", "field" }, shapes.Select(s => s.Layer));
             Assert.All(shapes, s => Assert.True(s.Closed && s.NumberOfVertices == 4));
             var labels = drawn.OfType<DBText>().ToList();
             Assert.Equal(new[] { "field", "forest", "field" }, labels.Select(t => t.TextString));
             Assert.Equal(new[] { 5.0, 25.0, 45.0 }, labels.Select(t => t.Position.X));
             Assert.Equal(new[] { "field", "forest", "field" }, drawn.OfType<Hatch>().Select(h => h.Layer));
+            Assert.Equal(new[] { 1, 2, 1 }, drawn.OfType<Hatch>().Select(h => h.NumberOfLoops));
             Assert.Equal(1, Application.GetSystemVariable("CMDECHO"));
 
             Application.DocumentManager.Add("Lines");

@@ -21,7 +21,7 @@ namespace ZWGIS
 {
     /// <summary>
     /// Draws the shapes of a shapefile into model space (points, polylines, polygon rings as closed polylines),
-    /// moved from the options' coordinate system into the drawing's; Drawn keeps each entity with its attributes
+    /// moved from the options' coordinate system into the drawing's; Drawn keeps each shape with its attributes
     /// </summary>
     public class SHP_Importer
     {
@@ -29,7 +29,7 @@ namespace ZWGIS
         private SHP_ImportLog _log;
         public SHP_Import_options Options;
         public Shapefile sf;
-        public Dictionary<ObjectId, DataRow> Drawn = new Dictionary<ObjectId, DataRow>();
+        public ZWGisDrawn Drawn = new ZWGisDrawn();
 
         public SHP_Importer(string path, SHP_ImportLog log)
         {
@@ -63,28 +63,39 @@ namespace ZWGIS
             {
                 var space = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
                 foreach (Feature f in sf.Features)
-                    foreach (Entity e in entities(f.Geometry))
+                    foreach (Entity[] shape in shapes(f.Geometry))
                     {
-                        Drawn[space.AppendEntity(e)] = f.DataRow;
-                        tr.AddNewlyCreatedDBObject(e, true);
+                        ObjectIdCollection ids = new ObjectIdCollection();
+                        foreach (Entity e in shape)
+                        {
+                            ids.Add(space.AppendEntity(e));
+                            tr.AddNewlyCreatedDBObject(e, true);
+                        }
+                        ObjectId id = ids[0];
+                        ids.RemoveAt(0);
+                        Drawn[id] = f.DataRow;
+                        Drawn.Holes[id] = ids;
                     }
                 tr.Commit();
             }
             _log.Print(Drawn.Count + " shapes drawn from " + _path);
         }
 
-        private IEnumerable<Entity> entities(Geometry g)
+        /// <summary>
+        /// Entities of each part of a geometry: a polygon's shell first, then its holes
+        /// </summary>
+        private IEnumerable<Entity[]> shapes(Geometry g)
         {
             for (int i = 0; i < g.NumGeometries; i++)
             {
                 Geometry part = g.GetGeometryN(i);
                 if (part is Point p)
-                    yield return new DBPoint(new Point3d(convert(p.Coordinate).X, convert(p.Coordinate).Y, 0));
+                    yield return new Entity[] { new DBPoint(new Point3d(convert(p.Coordinate).X, convert(p.Coordinate).Y, 0)) };
                 else if (part is LineString line)
-                    yield return polyline(line.Coordinates, false);
+                    yield return new Entity[] { polyline(line.Coordinates, false) };
                 else if (part is Polygon polygon)
-                    foreach (LinearRing ring in new[] { polygon.Shell }.Concat(polygon.Holes))
-                        yield return polyline(ring.Coordinates.Take(ring.Coordinates.Length - 1).ToArray(), true);
+                    yield return new[] { polygon.Shell }.Concat(polygon.Holes)
+                        .Select(ring => (Entity)polyline(ring.Coordinates.Take(ring.Coordinates.Length - 1).ToArray(), true)).ToArray();
             }
         }
 

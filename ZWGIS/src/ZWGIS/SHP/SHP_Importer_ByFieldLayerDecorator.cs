@@ -20,7 +20,7 @@ namespace ZWGIS
             _randomColors = randomColors;
         }
 
-        public override void Decorate(Transaction tr, Entity entity, DataRow attributes)
+        public override void Decorate(Transaction tr, Entity entity, DataRow attributes, ObjectIdCollection holes)
         {
             Color color = _randomColors ? Color.FromRgb((byte)random.Next(256), (byte)random.Next(256), (byte)random.Next(256)) : null;
             setLayer(tr, entity, attributes[_field].ToString(), color);

@@ -16,7 +16,7 @@ namespace ZWGIS
             _field = field;
         }
 
-        public override void Decorate(Transaction tr, Entity entity, DataRow attributes)
+        public override void Decorate(Transaction tr, Entity entity, DataRow attributes, ObjectIdCollection holes)
         {
             Extents3d ext = entity.GeometricExtents;
             Point3d middle = new Point3d((ext.MinPoint.X + ext.MaxPoint.X) / 2, (ext.MinPoint.Y + ext.MaxPoint.Y) / 2, 0);

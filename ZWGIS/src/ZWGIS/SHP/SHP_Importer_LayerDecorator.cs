@@ -15,7 +15,7 @@ namespace ZWGIS
             _layer = layer;
         }
 
-        public override void Decorate(Transaction tr, Entity entity, DataRow attributes)
+        public override void Decorate(Transaction tr, Entity entity, DataRow attributes, ObjectIdCollection holes)
         {
             setLayer(tr, entity, _layer, null);
         }

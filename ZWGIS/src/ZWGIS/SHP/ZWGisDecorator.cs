@@ -5,11 +5,11 @@ using ZwSoft.ZwCAD.DatabaseServices;
 namespace ZWGIS
 {
     /// <summary>
-    /// Changes or adds to an entity drawn by an import, given its attributes
+    /// Changes or adds to a shape drawn by an import, given its attributes and the holes drawn in it
     /// </summary>
     public abstract class ZWGisDecorator
     {
-        public abstract void Decorate(Transaction tr, Entity entity, DataRow attributes);
+        public abstract void Decorate(Transaction tr, Entity entity, DataRow attributes, ObjectIdCollection holes);
 
         protected static void setLayer(Transaction tr, Entity entity, string name, Color color)
         {

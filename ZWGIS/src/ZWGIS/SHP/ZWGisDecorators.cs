@@ -10,9 +10,9 @@ namespace ZWGIS
     /// </summary>
     public class ZWGisDecorators : List<ZWGisDecorator>
     {
-        private Dictionary<ObjectId, DataRow> _drawn;
+        private ZWGisDrawn _drawn;
 
-        public ZWGisDecorators(Dictionary<ObjectId, DataRow> drawn)
+        public ZWGisDecorators(ZWGisDrawn drawn)
         {
             _drawn = drawn;
         }
@@ -33,7 +33,13 @@ namespace ZWGIS
             {
                 foreach (ZWGisDecorator decorator in this)
                     foreach (KeyValuePair<ObjectId, DataRow> drawn in _drawn)
-                        decorator.Decorate(tr, (Entity)tr.GetObject(drawn.Key, OpenMode.ForWrite), drawn.Value);
+                    {
+                        Entity shape = (Entity)tr.GetObject(drawn.Key, OpenMode.ForWrite);
+                        decorator.Decorate(tr, shape, drawn.Value, _drawn.Holes[drawn.Key]);
+                        // holes stay on the layer of their shell
+                        foreach (ObjectId hole in _drawn.Holes[drawn.Key])
+                            ((Entity)tr.GetObject(hole, OpenMode.ForWrite)).Layer = shape.Layer;
+                    }
                 tr.Commit();
             }
         }
