@@ -12,6 +12,8 @@ namespace ZwSoft.ZwCAD
     {
         private static readonly Dictionary<string, MethodInfo> commands = new Dictionary<string, MethodInfo>(StringComparer.OrdinalIgnoreCase);
         private static readonly List<IExtensionApplication> applications = new List<IExtensionApplication>();
+        internal static readonly Dictionary<string, string[]> help = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+        private static string lastCommand;
 
         /// <summary>command line output</summary>
         public static event Action<string> Message;
@@ -38,6 +40,7 @@ namespace ZwSoft.ZwCAD
             Write("Command: " + command);
             if (commands.TryGetValue(command.TrimStart('_', '.'), out MethodInfo m))
             {
+                lastCommand = command.TrimStart('_', '.');
                 try
                 {
                     m.Invoke(null, null);
@@ -50,6 +53,15 @@ namespace ZwSoft.ZwCAD
             else if (!command.StartsWith("_.ZOOM", StringComparison.OrdinalIgnoreCase))
                 Write("Unknown command \"" + command + "\"");
             Refresh();
+        }
+
+        /// <summary>
+        /// F1: the help file and topic of the last command that ran, on the command line (there is no help viewer)
+        /// </summary>
+        public static void Help()
+        {
+            if (lastCommand != null && help.TryGetValue(lastCommand, out string[] h))
+                Write("Help: " + h[0] + ", topic " + h[1]);
         }
 
         public static void Terminate()

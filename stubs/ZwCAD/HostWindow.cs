@@ -1,4 +1,5 @@
 // Stand-in for the ZWCAD host window: the drawing's entities in a list, the command line under it.
+// It has no help viewer: F1 prints the help file and topic it would open for the last command.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,6 +39,8 @@ namespace ZwSoft.ZwCAD
             KeyPreview = true;
             KeyDown += (s, e) =>
             {
+                if (e.KeyCode == Keys.F1)
+                    Host.Help();
                 if (e.KeyCode != Keys.Delete || entities.SelectedIndex < 0 || commandLine.Focused)
                     return;
                 ids[entities.SelectedIndex].Object.Erase();

@@ -7,5 +7,11 @@ namespace ZwSoft.ZwCAD.Internal
         public static void SetUndoMark(bool flag)
         {
         }
+
+        /// <summary>the help file and topic that F1 opens while the command runs</summary>
+        public static void SetFunHelp(string command, string helpFile, string topic)
+        {
+            Host.help[command] = new[] { helpFile, topic };
+        }
     }
 }

@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using GIS.Utils;
 using WMS;
 using Xunit;
+using ZwSoft.ZwCAD;
 using ZwSoft.ZwCAD.ApplicationServices;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Windows;
@@ -37,6 +40,18 @@ namespace ZWGeo.Tests
             Assert.Equal("The ZWGeo licence has expired.", ZWGeo_Txt.Get("IDS_ZWGeo_LicenseExpired"));
             Assert.Equal("wms_import", ZWGeo_HelpCFG.Get("WMS_Import"));
             Assert.Equal("", ZWGeo_HelpCFG.Get("NoSuchCommand"));
+
+            // F1 after a command, even cancelled: its help file and topic; after one with no topic (WFS_Import): nothing
+            Plugin.Start();
+            var messages = new List<string>();
+            Host.Message += messages.Add;
+            foreach (string command in new[] { "WMS_Import", "WFS_Import" })
+            {
+                Plugin.OnDialog(f => { f.Close(); return true; }, () => Host.Run(command));
+                Host.Help();
+            }
+            Host.Message -= messages.Add;
+            Assert.Equal(new[] { "Help: " + ZWGeoApp.Path() + "Help.chm, topic wms_import" }, messages.Where(m => m.StartsWith("Help")));
         }
 
         private static (RasterImage, RasterImageDef, string) AddImage(bool marked)

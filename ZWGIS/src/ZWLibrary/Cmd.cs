@@ -7,8 +7,13 @@ namespace ZWLibrary
     /// </summary>
     public abstract class Cmd
     {
+        /// <summary>
+        /// registers the command's help topic with the host, so that F1 while it runs opens it
+        /// </summary>
         public virtual ErrorStatus Init()
         {
+            if (!string.IsNullOrEmpty(helpID()))
+                ZwSoft.ZwCAD.Internal.Utils.SetFunHelp(cmdname(), helppath(), helpID());
             return ErrorStatus.OK;
         }
 
