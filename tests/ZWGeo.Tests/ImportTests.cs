@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DotSpatial.Projections;
@@ -72,20 +73,35 @@ namespace ZWGeo.Tests
         [Fact]
         public void WMSImport_InsertsAMarkedMapOfTheChosenSize()
         {
+            string maps = ZWGeoApp.AppData + "/Maps/";
+            Directory.CreateDirectory(maps);
+            var before = Directory.GetFiles(maps);
+            var messages = new List<string>();
+            Host.Message += messages.Add;
+            bool reversed = false;
             Plugin.OnDialog(f =>
             {
-                ChooseServer(f);
-                f.Controls.OfType<CheckedDataList>().Single().SetItemChecked(2, true);
+                // first the range reversed: the server's exception report is printed, not saved nor inserted
+                var range = f.Controls.OfType<TextBox>().ToList();
+                if (!reversed)
+                {
+                    ChooseServer(f);
+                    f.Controls.OfType<CheckedDataList>().Single().SetItemChecked(2, true);
+                }
+                (range[0].Text, range[1].Text, range[2].Text, range[3].Text) = (range[2].Text, range[3].Text, range[0].Text, range[1].Text);
                 Click(f, "Insert");
-                return true;
+                reversed = !reversed;
+                return !reversed;
             }, () => Host.Run("WMS_Import"));
+            Host.Message -= messages.Add;
+            Assert.Contains(messages, m => m.EndsWith("Invalid values for BBOX."));
 
             var img = Assert.IsType<RasterImage>(Assert.Single(Plugin.Entities()));
             Assert.True(ZWMS_Map_Marker.IsMarked(img));
             string file;
             using (Transaction tr = img.Database.TransactionManager.StartTransaction())
                 file = ((RasterImageDef)tr.GetObject(img.ImageDefId, OpenMode.ForRead)).SourceFileName;
-            Assert.StartsWith(ZWGeoApp.AppData + "/Maps/", file);
+            Assert.Equal(new[] { file }, Directory.GetFiles(maps).Except(before));
             using (var image = new Bitmap(file))
                 Assert.Equal(512, Math.Max(image.Width, image.Height));
         }

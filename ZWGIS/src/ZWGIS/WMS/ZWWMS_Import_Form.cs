@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DotSpatial.Projections;
@@ -105,8 +106,31 @@ namespace ZWGIS.WMS
                 return;
             }
             log.DownloadComplete();
+            string error = serverError(path);
+            if (error != null)
+            {
+                File.Delete(path);
+                log.Print(error);
+                return;
+            }
             insert(path, range);
             DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// The server's message when its answer is not an image (an exception report), else null
+        /// </summary>
+        private static string serverError(string path)
+        {
+            try
+            {
+                using (System.Drawing.Image.FromFile(path))
+                    return null;
+            }
+            catch (Exception)
+            {
+                return Regex.Replace(Regex.Replace(File.ReadAllText(path), "<[^>]*>", " "), @"\s+", " ").Trim();
+            }
         }
 
         private void insert(string path, BBox range)
