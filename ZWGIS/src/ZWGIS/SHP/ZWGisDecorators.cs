@@ -35,9 +35,10 @@ namespace ZWGIS
                     foreach (KeyValuePair<ObjectId, DataRow> drawn in _drawn)
                     {
                         Entity shape = (Entity)tr.GetObject(drawn.Key, OpenMode.ForWrite);
-                        decorator.Decorate(tr, shape, drawn.Value, _drawn.Holes[drawn.Key]);
+                        ObjectIdCollection holes = _drawn.Holes[drawn.Key];
+                        decorator.Decorate(tr, shape, drawn.Value, holes);
                         // holes stay on the layer of their shell
-                        foreach (ObjectId hole in _drawn.Holes[drawn.Key])
+                        foreach (ObjectId hole in holes)
                             ((Entity)tr.GetObject(hole, OpenMode.ForWrite)).Layer = shape.Layer;
                     }
                 tr.Commit();
