@@ -77,7 +77,6 @@ namespace WFS
                     {
                         client.ProgressChanged += new HttpClientDownloadWithProgress.ProgressChangedHandler(onDownloadingStep);
                         client.DownloadCanceled += new HttpClientDownloadWithProgress.DownloadCanceledHandler(onCancel);
-                        client.DownloadCompleted += new HttpClientDownloadWithProgress.DownloadCompletedHandler(onDownloaded);
                         client.StartDownload().Wait();
                     }
                 }
@@ -106,8 +105,9 @@ namespace WFS
                     if (member.Element(wfsNs + "FeatureCollection") == null) featuresInBatch++;
                 }
 
-                // If this batch returned fewer features than requested, we've reached the end
-                if (featuresInBatch == 0 || featuresInBatch < batchSize)
+                // An empty batch is the end; so is a batch shorter than requested when the server gives no total
+                // (a server may give fewer a page than requested: numberMatched then tells when to stop)
+                if (featuresInBatch == 0 || (totalCount == int.MaxValue && featuresInBatch < batchSize))
                 {
                     BatchDownloaded?.Invoke(batchPath);
                     break;

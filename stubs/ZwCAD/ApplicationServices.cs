@@ -49,12 +49,13 @@ namespace ZwSoft.ZwCAD.ApplicationServices
 
         public Document MdiActiveDocument { get; private set; } = new Document("Drawing1");
 
-        /// <summary>a new drawing replaces the active one</summary>
+        /// <summary>a new drawing replaces the active one: DocumentCreated comes before it is made active</summary>
         public Document Add(string name)
         {
-            MdiActiveDocument = new Document(name);
-            DocumentCreated?.Invoke(this, new DocumentCollectionEventArgs(MdiActiveDocument));
-            return MdiActiveDocument;
+            Document doc = new Document(name);
+            DocumentCreated?.Invoke(this, new DocumentCollectionEventArgs(doc));
+            MdiActiveDocument = doc;
+            return doc;
         }
     }
 

@@ -57,7 +57,20 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         public ObjectId ObjectId { get; internal set; }
         public Database Database { get; internal set; }
         public bool IsErased { get; private set; }
-        public ResultBuffer XData { get; set; }
+        private ResultBuffer _xdata;
+
+        /// <summary>extended data: its application names must be registered in the drawing (RegAppTable)</summary>
+        public ResultBuffer XData
+        {
+            get { return _xdata; }
+            set
+            {
+                foreach (TypedValue v in value.AsArray().Where(v => v.TypeCode == (int)DxfCode.ExtendedDataRegAppName))
+                    if (!Database.RegApps.Has((string)v.Value))
+                        throw new InvalidOperationException("eRegappIdNotFound: " + v.Value);
+                _xdata = value;
+            }
+        }
 
         internal void AddTo(Database db)
         {
@@ -67,8 +80,14 @@ namespace ZwSoft.ZwCAD.DatabaseServices
 
         public void Erase()
         {
-            IsErased = true;
-            Database?.OnErased(this);
+            Erase(true);
+        }
+
+        /// <summary>Erase(false) restores an erased object, as undo does</summary>
+        public void Erase(bool erasing)
+        {
+            IsErased = erasing;
+            Database?.OnErased(this, erasing);
         }
     }
 
@@ -175,6 +194,22 @@ namespace ZwSoft.ZwCAD.DatabaseServices
 
     public class RasterImageDef : DBObject
     {
+        public static ObjectId GetImageDictionary(Database db)
+        {
+            return db.ImageDictionary?.ObjectId ?? new ObjectId();
+        }
+
+        /// <summary>the drawing's image dictionary, made when it has none</summary>
+        public static ObjectId CreateImageDictionary(Database db)
+        {
+            if (db.ImageDictionary == null)
+            {
+                db.ImageDictionary = new DBDictionary();
+                db.ImageDictionary.AddTo(db);
+            }
+            return db.ImageDictionary.ObjectId;
+        }
+
         public string SourceFileName { get; set; }
         public string ActiveFileName => SourceFileName;
 
@@ -199,27 +234,63 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         }
     }
 
-    public class LayerTableRecord : DBObject
+    /// <summary>the named objects of a drawing (the image dictionary)</summary>
+    public class DBDictionary : DBObject
     {
-        public string Name { get; set; }
-        public Color Color { get; set; }
+        private readonly Dictionary<string, DBObject> _entries = new Dictionary<string, DBObject>(StringComparer.OrdinalIgnoreCase);
+
+        public ObjectId SetAt(string name, DBObject obj)
+        {
+            obj.AddTo(Database);
+            _entries[name] = obj;
+            return obj.ObjectId;
+        }
     }
 
-    public class LayerTable : DBObject
+    public class SymbolTableRecord : DBObject
     {
-        internal readonly Dictionary<string, LayerTableRecord> Layers = new Dictionary<string, LayerTableRecord>(StringComparer.OrdinalIgnoreCase);
+        public string Name { get; set; }
+    }
+
+    public class LayerTableRecord : SymbolTableRecord
+    {
+        private Color _color;
+
+        public Color Color
+        {
+            get { return _color; }
+            set { _color = value ?? throw new ArgumentNullException(nameof(value)); }
+        }
+    }
+
+    public class RegAppTableRecord : SymbolTableRecord
+    {
+    }
+
+    /// <summary>records by name (layers, registered applications)</summary>
+    public class SymbolTable : DBObject
+    {
+        private readonly Dictionary<string, SymbolTableRecord> _records = new Dictionary<string, SymbolTableRecord>(StringComparer.OrdinalIgnoreCase);
 
         public bool Has(string name)
         {
-            return Layers.ContainsKey(name);
+            return _records.ContainsKey(name);
         }
 
-        public ObjectId Add(LayerTableRecord record)
+        public ObjectId Add(SymbolTableRecord record)
         {
             record.AddTo(Database);
-            Layers[record.Name] = record;
+            _records[record.Name] = record;
             return record.ObjectId;
         }
+    }
+
+    public class LayerTable : SymbolTable
+    {
+    }
+
+    public class RegAppTable : SymbolTable
+    {
     }
 
     /// <summary>the model space: the entities of the drawing</summary>
@@ -263,6 +334,8 @@ namespace ZwSoft.ZwCAD.DatabaseServices
     {
         private readonly BlockTableRecord _modelSpace = new BlockTableRecord();
         private readonly LayerTable _layers = new LayerTable();
+        internal readonly RegAppTable RegApps = new RegAppTable();
+        internal DBDictionary ImageDictionary;
 
         public event ObjectErasedEventHandler ObjectErased;
 
@@ -270,6 +343,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         {
             _modelSpace.AddTo(this);
             _layers.AddTo(this);
+            RegApps.AddTo(this);
             _layers.Add(new LayerTableRecord { Name = "0" });
             TransactionManager = new TransactionManager();
         }
@@ -277,12 +351,17 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         public TransactionManager TransactionManager { get; }
         public ObjectId CurrentSpaceId => _modelSpace.ObjectId;
         public ObjectId LayerTableId => _layers.ObjectId;
+        public ObjectId RegAppTableId => RegApps.ObjectId;
 
-        internal void OnErased(DBObject obj)
+        internal void OnErased(DBObject obj, bool erasing)
         {
             if (obj is Entity e)
+            {
                 _modelSpace.Entities.Remove(e);
-            ObjectErased?.Invoke(this, new ObjectErasedEventArgs(obj, true));
+                if (!erasing)
+                    _modelSpace.Entities.Add(e);
+            }
+            ObjectErased?.Invoke(this, new ObjectErasedEventArgs(obj, erasing));
         }
     }
 
@@ -303,10 +382,11 @@ namespace ZwSoft.ZwCAD.DatabaseServices
             return id.Object;
         }
 
+        /// <summary>the object must already be in the drawing (appended, added to a table or dictionary)</summary>
         public void AddNewlyCreatedDBObject(DBObject obj, bool add)
         {
             if (obj.ObjectId.IsNull)
-                obj.AddTo(ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database);
+                throw new InvalidOperationException("eNotInDatabase");
         }
 
         public void Commit()

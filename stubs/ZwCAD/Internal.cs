@@ -3,9 +3,12 @@ namespace ZwSoft.ZwCAD.Internal
 {
     public static class Utils
     {
-        /// <summary>the stand-in keeps no undo history</summary>
+        /// <summary>the stand-in keeps no undo history, only whether a command's undo group is open</summary>
+        public static bool UndoMarkOpen { get; private set; }
+
         public static void SetUndoMark(bool flag)
         {
+            UndoMarkOpen = flag;
         }
 
         /// <summary>the help file and topic that F1 opens while the command runs</summary>

@@ -11,7 +11,7 @@ namespace ZWGeo.Tests
         public void IniFile_IsReadIntoSectionsAndTypedValues()
         {
             string path = Path.GetTempFileName();
-            File.WriteAllLines(path, new[] { "; komentarz", "[Main]", "name = Mapa ; opis", "scale=2.5",
+            File.WriteAllLines(path, new[] { "; scale = skala [komentarz]", "[Main]", "name = Mapa ; opis", "scale=2.5",
                 "count=12", "show=+", "", "[Other]", "name=Inna", "url=http://a/b?x=1" });
             Configs all = new Config_Reader(path).Configs;
             Assert.Equal(2, all.Count);
@@ -52,6 +52,11 @@ namespace ZWGeo.Tests
                 var box = (TextBox)grid.EditingControl;
                 Assert.Equal(3, box.SelectionStart);
                 Assert.Equal(0, box.SelectionLength);
+
+                // a read-only cell cannot be edited: no caret to place
+                grid.EndEdit();
+                grid.ReadOnly = true;
+                Assert.False(grid.SetCursorPosition(1));
             }
         }
     }

@@ -61,6 +61,7 @@ namespace ZWGeo.Tests
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
                 var def = new RasterImageDef { SourceFileName = file };
+                ((DBDictionary)tr.GetObject(RasterImageDef.CreateImageDictionary(db), OpenMode.ForWrite)).SetAt(Path.GetFileName(file), def);
                 tr.AddNewlyCreatedDBObject(def, true);
                 var img = new RasterImage { ImageDefId = def.ObjectId };
                 ((BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite)).AppendEntity(img);
@@ -75,6 +76,7 @@ namespace ZWGeo.Tests
         public void ErasingAMapImage_PurgesItsDefinitionAndDeletesTheFile()
         {
             Plugin.Start();
+            Application.DocumentManager.Add("Maps");
             var (map, mapDef, mapFile) = AddImage(true);
             Plugin.Answer("Yes", () => map.Erase());
             Assert.True(mapDef.IsErased);
@@ -83,6 +85,9 @@ namespace ZWGeo.Tests
             var (kept, keptDef, keptFile) = AddImage(true);
             Plugin.Answer("No", () => kept.Erase());
             Assert.True(keptDef.IsErased);
+            Assert.True(File.Exists(keptFile));
+            // undoing the erase restores the map: nothing is asked nor deleted
+            Plugin.Answer("Yes", () => kept.Erase(false));
             Assert.True(File.Exists(keptFile));
 
             var (image, imageDef, imageFile) = AddImage(false);

@@ -95,6 +95,7 @@ namespace ZWGeo.Tests
             }, () => Host.Run("WMS_Import"));
             Host.Message -= messages.Add;
             Assert.Contains(messages, m => m.EndsWith("Invalid values for BBOX."));
+            Assert.False(ZwSoft.ZwCAD.Internal.Utils.UndoMarkOpen);
 
             var img = Assert.IsType<RasterImage>(Assert.Single(Plugin.Entities()));
             Assert.True(ZWMS_Map_Marker.IsMarked(img));
@@ -177,6 +178,7 @@ namespace ZWGeo.Tests
             Assert.Equal(new[] { "field", "forest", "field" }, drawn.OfType<Hatch>().Select(h => h.Layer));
             Assert.Equal(new[] { 1, 2, 1 }, drawn.OfType<Hatch>().Select(h => h.NumberOfLoops));
             Assert.Equal(1, Application.GetSystemVariable("CMDECHO"));
+            Assert.False(ZwSoft.ZwCAD.Internal.Utils.UndoMarkOpen);
 
             Application.DocumentManager.Add("Lines");
             GisImport(new SHP_Import_options

@@ -58,13 +58,13 @@ namespace ZWGeo.Tests
             var client = new WFS_Client(dir + "points.xml", MapServer.Address, request, ref log);
             var pages = new List<int>();
             client.BatchDownloaded += p => pages.Add(Features(p).Count());
-            bool completed = false;
-            client.DownloadCompleted += () => completed = true;
+            var completed = new List<bool>();
+            client.DownloadCompleted += () => completed.Add(File.Exists(dir + "points.xml"));
             client.Evaluate();
 
-            // several layers come in nested collections: each feature once, none skipped between pages
+            // several layers come in nested collections: each feature once, none skipped between pages; completed once, when merged
             Assert.Equal(new[] { 1000, 503 }, pages);
-            Assert.True(completed);
+            Assert.Equal(new[] { true }, completed);
             var ids = Features(dir + "points.xml").Select(f => f.Attributes().First().Value).ToList();
             Assert.Equal(1503, ids.Count);
             Assert.Equal(1503, ids.Distinct().Count());
@@ -74,6 +74,12 @@ namespace ZWGeo.Tests
                 new WFS.WFS_Request_Fixed("?SERVICE=WFS&REQUEST=GetFeature&VERSION=2.0.0&TYPENAMES=ms:roads"), ref log);
             fixedClient.Evaluate();
             Assert.Equal(3, XDocument.Load(dir + "roads.xml").Descendants(wfs + "member").Count());
+
+            // a server giving at most 500 a page of the 1000 asked for: the pages go on up to numberMatched
+            var cappedClient = new WFS_Client(dir + "capped.xml", MapServer.Address.Replace("/mapserv", "/capped"),
+                new WFS.WFS_Request_Fixed("?SERVICE=WFS&REQUEST=GetFeature&VERSION=2.0.0&TYPENAMES=ms:points"), ref log);
+            cappedClient.Evaluate();
+            Assert.Equal(1500, Features(dir + "capped.xml").Select(f => f.Attributes().First().Value).Distinct().Count());
         }
 
         [Fact]

@@ -115,7 +115,7 @@ namespace Library
             {
                 int index = line.IndexOf(";",
                     StringComparison.InvariantCultureIgnoreCase);
-                if (index > 0)
+                if (index >= 0)
                     line = line.Substring(0, index);
             }
             line = line.Trim();

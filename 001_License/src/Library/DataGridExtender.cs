@@ -25,7 +25,8 @@ namespace Library
 					grid.BeginEdit(false);
 					
 				}
-				var box = grid.EditingControl as TextBox;
+				if (!(grid.EditingControl is TextBox box))
+					return false;
 				box.SelectionStart = position;
 				box.SelectionLength = 0;
 				return true;

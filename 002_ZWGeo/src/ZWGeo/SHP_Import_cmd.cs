@@ -83,7 +83,10 @@ namespace ZWGeo
             dlg.Options = options;
 
             if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            {
+                Finalize();
                 return ErrorStatus.UserBreak;
+            }
 
             Options = dlg.Options;
 
@@ -150,6 +153,7 @@ namespace ZWGeo
             cmdEcho.Set(cmdEcho_mem);
             ZWLibrary.Zoom.Extends();
             ZWLibrary.Regen.Run();
+            Finalize();
         }
 
 		public void Run()

@@ -88,6 +88,7 @@ namespace ZWGeo
 
         private void finalize()
         {
+            Finalize();
         }
     }
 }

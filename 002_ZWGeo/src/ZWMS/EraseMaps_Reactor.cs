@@ -20,7 +20,7 @@ namespace ZWMS
         {
             texts = txts;
             _log = log;
-            InitEraseMapReactor();
+            InitEraseMapReactor(Application.DocumentManager.MdiActiveDocument);
             Application.DocumentManager.DocumentCreated += OnOpenDocument;
         }
 
@@ -29,7 +29,7 @@ namespace ZWMS
         /// </summary>
         private static void OnOpenDocument(object sender, DocumentCollectionEventArgs e)
         {
-            InitEraseMapReactor();
+            InitEraseMapReactor(e.Document);
         }
 
         /// <summary>
@@ -44,22 +44,23 @@ namespace ZWMS
         }
 
         /// <summary>
-        /// Attach the erase handler to the active document's database
+        /// Attach the erase handler to the document's database (none when no drawing is open)
         /// </summary>
-        private static void InitEraseMapReactor()
+        private static void InitEraseMapReactor(Document doc)
         {
-            Application.DocumentManager.MdiActiveDocument.Database.ObjectErased += OnObjectErased;
+            if (doc != null)
+                doc.Database.ObjectErased += OnObjectErased;
         }
 
         /// <summary>
-        /// Handles deleted objects
+        /// Handles deleted objects (not those restored, e.g. by undo)
         /// </summary>
         private static void OnObjectErased(object sender, ObjectErasedEventArgs e)
         {
             try
             {
                 DBObject obj = e.DBObject;
-                if (!(obj is RasterImage))
+                if (!e.Erased || !(obj is RasterImage))
                     return;
                 ZWMS_Map_Eraser mapEraser = new ZWMS_Map_Eraser(obj, texts, ref _log);
                 ErrorStatus es = mapEraser.Erase();

@@ -100,7 +100,7 @@ namespace GIS.Dialog
                 return;
             inverted.Checked = _mem.Inverted;
             gisServers.SelectedItem = _mem.Server;
-            if (crc.Items.Count > 0)
+            if (crc.Items.Count > 0 && _mem.CRS != 0)
                 crc.Select(ProjectionInfo.FromEpsgCode(_mem.CRS));
             if (BBox.IsValid(_mem.Range))
                 ShowRange(_mem.Range);

@@ -24,7 +24,8 @@ namespace GML.OGC
         /// </summary>
         public static CRS ByGMLCode(string code)
         {
-            int.TryParse(code.Substring(code.LastIndexOf(':') + 1), out int epsg);
+            if (!int.TryParse(code.Substring(code.LastIndexOf(':') + 1), out int epsg))
+                return new CRS(null);
             return new CRS(ProjectionInfo.FromEpsgCode(epsg));
         }
     }

@@ -4,7 +4,8 @@ using ZwSoft.ZwCAD.DatabaseServices;
 namespace ZWMS
 {
     /// <summary>
-    /// Marks a raster image as a map inserted by WMS_Import (extended data of the ZWMS application)
+    /// Marks a raster image as a map inserted by WMS_Import (extended data of the ZWMS application,
+    /// registered in the drawing first)
     /// </summary>
     public static class ZWMS_Map_Marker
     {
@@ -12,6 +13,17 @@ namespace ZWMS
 
         public static void Mark(RasterImage img)
         {
+            using (Transaction tr = img.Database.TransactionManager.StartTransaction())
+            {
+                var apps = (RegAppTable)tr.GetObject(img.Database.RegAppTableId, OpenMode.ForWrite);
+                if (!apps.Has(APP))
+                {
+                    var app = new RegAppTableRecord { Name = APP };
+                    apps.Add(app);
+                    tr.AddNewlyCreatedDBObject(app, true);
+                }
+                tr.Commit();
+            }
             img.XData = new ResultBuffer(new TypedValue((int)DxfCode.ExtendedDataRegAppName, APP), new TypedValue((int)DxfCode.ExtendedDataAsciiString, "map"));
         }
 

@@ -15,7 +15,13 @@ namespace ZWGIS
         {
             var layers = (LayerTable)tr.GetObject(entity.Database.LayerTableId, OpenMode.ForWrite);
             if (!layers.Has(name))
-                layers.Add(new LayerTableRecord { Name = name, Color = color });
+            {
+                var layer = new LayerTableRecord { Name = name };
+                if (color != null)
+                    layer.Color = color;
+                layers.Add(layer);
+                tr.AddNewlyCreatedDBObject(layer, true);
+            }
             entity.Layer = name;
         }
 

@@ -30,7 +30,11 @@ namespace ZWGIS
                 {
                     string layer = feature.Name.LocalName;
                     if (!layers.Has(layer))
-                        layers.Add(new LayerTableRecord { Name = layer });
+                    {
+                        var record = new LayerTableRecord { Name = layer };
+                        layers.Add(record);
+                        tr.AddNewlyCreatedDBObject(record, true);
+                    }
                     foreach (XElement g in feature.Descendants().Where(e => e.Name == gml + "Point" || e.Name == gml + "LineString" || e.Name == gml + "LinearRing"))
                     {
                         Point2d[] points = coordinates(g, inverted);

@@ -39,7 +39,7 @@ namespace ZWGIS.WFS
         }
 
         /// <summary>
-        /// Called when the download (or a page of it) is complete: the merged file is drawn on the form's thread
+        /// Called when the download is complete: the merged file is drawn on the form's thread
         /// </summary>
         protected override void draw()
         {

@@ -140,6 +140,10 @@ namespace ZWGIS.WMS
             {
                 RasterImageDef def = new RasterImageDef { SourceFileName = path };
                 def.Load();
+                ObjectId images = RasterImageDef.GetImageDictionary(db);
+                if (images.IsNull)
+                    images = RasterImageDef.CreateImageDictionary(db);
+                ((DBDictionary)tr.GetObject(images, OpenMode.ForWrite)).SetAt(Path.GetFileNameWithoutExtension(path), def);
                 tr.AddNewlyCreatedDBObject(def, true);
                 RasterImage img = new RasterImage
                 {
