@@ -43,10 +43,10 @@ namespace WFS
             InitTxts();
             InitIcon();
             Insert.Location = new System.Drawing.Point(12, FooterY);
-            started = (OnStartImporting)Delegate.Combine(started, new OnStartImporting(startHandler));
-            canceled = (OnCancelClicked)Delegate.Combine(canceled, new OnCancelClicked(cancelHandler));
-            downloaded = (DownloadCompleted)Delegate.Combine(downloaded, new DownloadCompleted(onDownloaded));
-            downloadCanceled = (DownloadCanceled)Delegate.Combine(downloadCanceled, new DownloadCanceled(onDownloadCanceled));
+            started += new OnStartImporting(startHandler);
+            canceled += new OnCancelClicked(cancelHandler);
+            downloaded += new DownloadCompleted(onDownloaded);
+            downloadCanceled += new DownloadCanceled(onDownloadCanceled);
             progressChanged += new ProgressHandler(onProgressChanged);
         }
 
@@ -176,7 +176,6 @@ namespace WFS
             return Task.Run(() =>
             {
                 Import(client);
-                return;
             });
         }
 
@@ -221,7 +220,7 @@ namespace WFS
             }
             catch (SystemException ex)
             {
-                _ = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
                 log.Exception(ex);
             }
         }
