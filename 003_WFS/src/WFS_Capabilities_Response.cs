@@ -20,8 +20,8 @@ namespace WFS
             get
             {
                 GisLayers layers = new GisLayers();
-                List<string> Titles = (from n in Features.Cast<XElement>().Descendants(Ns + "Title") select n.Value).ToList();
-                List<string> Names = (from n in Features.Cast<XElement>().Descendants(Ns + "Name") select n.Value).ToList();
+                List<string> Titles = (from n in Features.Descendants(Ns + "Title") select n.Value).ToList();
+                List<string> Names = (from n in Features.Descendants(Ns + "Name") select n.Value).ToList();
                 for (int i = 0; i < Titles.Count; i++)
                 {
                     layers.Add(new GisLayer(Names[i], Titles[i]));
@@ -36,8 +36,8 @@ namespace WFS
             get
             {
                 Dictionary<string, string> nameToTitle = new Dictionary<string, string>();
-                List<string> Titles = (from n in Features.Cast<XElement>().Descendants(Ns + "Title") select n.Value).ToList();
-                List<string> Names = (from n in Features.Cast<XElement>().Descendants(Ns + "Name") select n.Value).ToList();
+                List<string> Titles = (from n in Features.Descendants(Ns + "Title") select n.Value).ToList();
+                List<string> Names = (from n in Features.Descendants(Ns + "Name") select n.Value).ToList();
                 for (int i = 0; i < Titles.Count; i++)
                 {
                     nameToTitle.Add(Names[i], Titles[i]);
@@ -54,7 +54,7 @@ namespace WFS
         {
             get
             {
-                var wgs84BoundingBoxes = Features.Cast<XElement>().Descendants("{http://www.opengis.net/ows/1.1}WGS84BoundingBox");
+                var wgs84BoundingBoxes = Features.Descendants("{http://www.opengis.net/ows/1.1}WGS84BoundingBox");
                 var lowerCorners = wgs84BoundingBoxes.Select(bbox => bbox.FirstNode).Cast<XElement>();
                 var upperCorners = wgs84BoundingBoxes.Select(bbox => bbox.LastNode).Cast<XElement>();
 
@@ -86,12 +86,12 @@ namespace WFS
         {
             get
             {
-                var list = (from e in Features.Cast<XElement>().Descendants(Ns + "OtherCRS") select e.Value).ToList();
+                var list = (from e in Features.Descendants(Ns + "OtherCRS") select e.Value).ToList();
                 list.Insert(0, DefaultCRS_GML);
                 return list.Distinct().ToList();
             }
         }
-        public string DefaultCRS_GML => (from e in Features.Cast<XElement>().Descendants(Ns + "DefaultCRS") select e.Value).First();
+        public string DefaultCRS_GML => (from e in Features.Descendants(Ns + "DefaultCRS") select e.Value).First();
         public ProjectionInfo DefaultCRS => CRS.ByGMLCode(DefaultCRS_GML).Projection;
 
         public bool IsValid
