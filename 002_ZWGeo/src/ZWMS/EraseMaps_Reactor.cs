@@ -63,7 +63,7 @@ namespace ZWMS
                 if (!e.Erased || !(obj is RasterImage))
                     return;
                 ZWMS_Map_Eraser mapEraser = new ZWMS_Map_Eraser(obj, texts, ref _log);
-                ErrorStatus es = mapEraser.Erase();
+                mapEraser.Erase();
             }
             catch (System.SystemException e1)
             {

@@ -34,11 +34,8 @@ namespace ZWMS
         {
             try
             {
-                ZwSoft.ZwCAD.DatabaseServices.RasterImage img = 
-                    (ZwSoft.ZwCAD.DatabaseServices.RasterImage)_map;
-                if (
-                    ((ZwSoft.ZwCAD.DatabaseServices.RasterImage)_map) == null
-                    )
+                RasterImage img = (RasterImage)_map;
+                if (img == null)
                     return false;
                 if (!ZWMS_Map_Marker.IsMarked(img))
                     return false;
