@@ -17,8 +17,7 @@ namespace ZWCSCalculator
         
         public static string Get(string ID)
         {
-            CSText cst = new CSText();
-            return cst.get(ID);
+            return new CSText().get(ID);
         }
         public string get(string ID)
         {

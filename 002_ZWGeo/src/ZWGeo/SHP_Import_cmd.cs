@@ -77,10 +77,8 @@ namespace ZWGeo
             ErrorStatus es = base.Init();
             if (es != ErrorStatus.OK)
                 return es;
-            ILibrariesRepo librariesRepository = LibrariesRepository;
-            SHP_Import_options options = Options;
-            SHP_Import_dlg dlg = new ZWGis_Import_dlg(GIS.CRC.NamedProjections.Read(ZWGeoApp.NamedProjectionsPath), ZWGeoApp.PrjFilesPath, librariesRepository);
-            dlg.Options = options;
+            SHP_Import_dlg dlg = new ZWGis_Import_dlg(GIS.CRC.NamedProjections.Read(ZWGeoApp.NamedProjectionsPath), ZWGeoApp.PrjFilesPath, LibrariesRepository);
+            dlg.Options = Options;
 
             if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {

@@ -66,7 +66,7 @@ namespace ZWGeo
             ErrorStatus es = base.Init();
             if (es != ErrorStatus.OK)
                 return es;
-            Projections projs = GIS.CRC.NamedProjections.Read(ZWGeoApp.Path()+@"Configuration/Projections.cfg");
+            Projections projs = GIS.CRC.NamedProjections.Read(ZWGeoApp.NamedProjectionsPath);
             ZWGIS.WMS.ZWWMS_Import_Form form =
                 new ZWGIS.WMS.ZWWMS_Import_Form(
                     new WMS_Text(),

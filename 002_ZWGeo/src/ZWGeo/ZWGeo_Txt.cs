@@ -14,8 +14,7 @@ namespace ZWGeo
 
         public static string Get(string ID)
         {
-            ZWGeo_Txt crs_txt = new ZWGeo_Txt();
-            return crs_txt.get(ID);
+            return new ZWGeo_Txt().get(ID);
         }
         public string get(string ID)
         {
