@@ -69,11 +69,11 @@ namespace Library
             {
                 if (!Has(param))
                     return "";
-                String theSelection = _cfg[param];
-                if (String.IsNullOrEmpty(theSelection))
+                String value = _cfg[param];
+                if (String.IsNullOrEmpty(value))
                     return "";
 
-                return theSelection;
+                return value;
             }
             catch (Exception) {
                 return "";

@@ -43,8 +43,8 @@ namespace Library
         public void Save(Config cfg)
         {
             Config_ToStringsConverter cfg_ts = new Config_ToStringsConverter(cfg);
-            var sok = cfg_ts.ToStrings();
-            File.WriteAllLines(Path, sok.ToArray());
+            var lines = cfg_ts.ToStrings();
+            File.WriteAllLines(Path, lines.ToArray());
                 
         
         }
