@@ -3,12 +3,12 @@ using GIS.Model;
 
 namespace WMS
 {
-    public class WFS_Request_Fixed : IWMSRequest, IGisRequest
+    public class WMS_Request_Fixed : IWMSRequest, IGisRequest
     {
         string _server;
         string _request;
 
-        public WFS_Request_Fixed(string server, string request)
+        public WMS_Request_Fixed(string server, string request)
         {
             _server = server;
             _request = request;
